@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Stealth : MonoBehaviour {
+
+	public GameObject archer;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+		// F retags the archer as "stealth". Nothing in this class sets it back.
+		if (CFInput.GetKeyDown (KeyCode.F)) {
+
+			archer.gameObject.tag = "stealth";
+		}
+
+	}
+}

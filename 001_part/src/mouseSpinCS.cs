@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/* Spinning the character 
+ * Rotating around the x axis rotates the camera vertically, y axis rotates the camera horizontally
+ */
+public class mouseSpinCS : MonoBehaviour {
+
+	float rotationX = 0.0f;
+	float rotationY = 0.0f;
+
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Yaw is read back from the current rotation each frame, so turns applied elsewhere are
+		// kept.
+		rotationY = transform.rotation.eulerAngles.y;
+		Vector3 transformValue = transform.rotation.eulerAngles;
+
+        // Pitch is inverted at 50 and yaw runs at 80 degrees per second per unit of axis input.
+        rotationX = rotationX + CFInput.GetAxis ("Mouse Y")*Time.deltaTime *-50;
+		// Only the applied value is clamped to ±20. rotationX keeps growing, so input past the
+		// limit has to be undone before the view moves back.
+		transformValue.x = Mathf.Clamp (rotationX , -20f, 20f); 
+		rotationY = rotationY + CFInput.GetAxis ("Mouse X")*Time.deltaTime *80;
+		transformValue.y = rotationY;
+		transform.rotation = Quaternion.Euler (transformValue);
+		
+	}
+}
