@@ -10,8 +10,8 @@ public class RotateScript : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-		// Needs a mouseSpin here or on a child, and turns it back on every frame.
-		var mouse = (mouseSpin)this.GetComponentInChildren(typeof(mouseSpin));
+		// Needs a mouseSpinCS here or on a child, and turns it back on every frame.
+		var mouse = (mouseSpinCS)this.GetComponentInChildren(typeof(mouseSpinCS));
 		mouse.enabled = true;
 	}
 }
