@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -39,5 +41,67 @@ public class Hunt : Scene
 		Assert.Equal(dino < 0 || spear, controller.GetComponent<SpearArcher>().enabled);
 		Assert.Equal(dino < 0 || !spear, controller.GetComponent<ArrowArcher>().enabled);
 		Assert.Equal(counter, config.mCounterObj.GetComponent<UILabel>().text);
+	}
+
+	[Fact]
+	public void D12_LookTurnsAndTiltsWithinTwentyDegreesAndBackAtOnce()
+	{
+		var view = Go("cam", parts: typeof(RotateScriptCS));
+		var look = Go("look", parent: view, parts: typeof(mouseSpinCS)).GetComponent<mouseSpinCS>();
+		look.enabled = false;
+		Host.Frame(0.1f);
+		Assert.True(look.enabled);
+		Host.Axis("Mouse X", 1);
+		Host.Frame(0.1f);
+		Assert.Equal(8, look.transform.rotation.eulerAngles.y, 1);
+		for (int i = 0; i < 20; i++)
+		{
+			Host.Axis("Mouse Y", 1);
+			Host.Frame(0.1f);
+		}
+		Assert.Equal(340, look.transform.rotation.eulerAngles.x, 1);
+		Host.Axis("Mouse Y", -1);
+		Host.Frame(0.1f);
+		Assert.Equal(345, look.transform.rotation.eulerAngles.x, 1);
+		Assert.Equal(8, look.transform.rotation.eulerAngles.y, 1);
+	}
+
+	[Fact]
+	public void D14_StealthTagsTheArcherAndStopstealthEndsIt()
+	{
+		var archer = Go("archer", "Player");
+		archer.AddComponent<Stealth>().archer = archer;
+		Press(KeyCode.F);
+		Assert.Equal("stealth", archer.tag);
+		archer.SendMessage("Stopstealth");
+		Assert.Equal("Player", archer.tag);
+	}
+
+	[Fact]
+	public void D15_StealthTimerCountsDownThenEveryArcherIsPlayerAgain()
+	{
+		var archer1 = Go("archer1", "Player");
+		var archer = Go("archer", "Player");
+		archer.AddComponent<Stealth>().archer = archer;
+		var timer = Go("StealthTimer").AddComponent<StealthTimer>();
+		timer.TimerLable = Go("label").AddComponent<UILabel>();
+		timer.archer1 = archer1;
+		timer.archer = archer;
+		Press(KeyCode.F);
+		Host.Frame(0.48f);
+		Assert.Equal("stealth", archer1.tag);
+		Assert.Equal("00:09", timer.TimerLable.text);
+		Run(1);
+		Assert.Equal("00:08", timer.TimerLable.text);
+		Assert.Equal("stealth", archer.tag);
+		var stdout = Console.Out;
+		var output = new StringWriter();
+		Console.SetOut(output);
+		Run(9);
+		Console.SetOut(stdout);
+		Assert.Equal("Player", archer1.tag);
+		Assert.False(timer.gameObject.activeSelf);
+		Assert.Equal("Player", archer.tag);
+		Assert.DoesNotContain("no receiver", output.ToString());
 	}
 }

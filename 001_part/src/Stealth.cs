@@ -11,11 +11,16 @@ public class Stealth : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// F retags the archer as "stealth". Nothing in this class sets it back.
+		// F retags the archer as "stealth". Stopstealth sets it back.
 		if (CFInput.GetKeyDown (KeyCode.F)) {
 
 			archer.gameObject.tag = "stealth";
 		}
 
+	}
+
+	// StealthTimer sends this when stealth runs out: the archer is "Player" again.
+	void Stopstealth () {
+		archer.gameObject.tag = "Player";
 	}
 }

@@ -23,9 +23,8 @@ public class mouseSpinCS : MonoBehaviour {
 
         // Pitch is inverted at 50 and yaw runs at 80 degrees per second per unit of axis input.
         rotationX = rotationX + CFInput.GetAxis ("Mouse Y")*Time.deltaTime *-50;
-		// Only the applied value is clamped to ±20. rotationX keeps growing, so input past the
-		// limit has to be undone before the view moves back.
-		transformValue.x = Mathf.Clamp (rotationX , -20f, 20f); 
+		// rotationX itself is clamped to ±20, so tilting back moves the view at once.
+		transformValue.x = rotationX = Mathf.Clamp (rotationX , -20f, 20f); 
 		rotationY = rotationY + CFInput.GetAxis ("Mouse X")*Time.deltaTime *80;
 		transformValue.y = rotationY;
 		transform.rotation = Quaternion.Euler (transformValue);
