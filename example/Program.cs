@@ -9,7 +9,7 @@ using UnityEngine.UI;
 Application.LoadLevel("Level01");
 Host.Frame();
 
-var appchair = new GameObject("Appchair").AddComponent<AppChair>();
+new GameObject("Appchair").AddComponent<AppChair>();
 
 var touch = new GameObject("ControlFreak").AddComponent<TouchController>();
 var zones = new[] { "ArrowCutScene", "SpearCutScene" }.Select(name => Child(name, touch.gameObject).AddComponent<TouchZone>()).ToArray();
@@ -159,7 +159,7 @@ Console.WriteLine($"weapon: {(zones[0].disableGui ? "spear" : "bow")}; ArrowArch
 
 Host.Press(KeyCode.B);
 Frame();
-Console.WriteLine($"bow cut-scene entered: archer {(archer.activeSelf ? "shown" : "hidden")}, WaypointHolder under {waypointHolder.transform.parent.gameObject.name}");
+Console.WriteLine($"bow cut-scene entered: archer {(archer.activeSelf ? "shown" : "hidden")}, WaypointHolder under {waypointHolder.transform.parent.gameObject.name} in {waypointHolder.transform.parent.parent.gameObject.name}");
 var thrower = GameObject.FindGameObjectWithTag("Player");
 
 for (int throws = 0; throws < 60 && !cleared; throws++)

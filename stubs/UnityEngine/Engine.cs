@@ -63,9 +63,10 @@ namespace UnityEngine
 
 			foreach (var r in routines.ToList())
 			{
-				if (r.done || frame <= r.yieldFrame || time < r.resumeAt)
-					continue;
-				Step(r);
+				if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy)
+					r.done = true;
+				if (!r.done && frame > r.yieldFrame && time >= r.resumeAt)
+					Step(r);
 			}
 			routines.RemoveAll(r => r.done);
 
@@ -170,10 +171,10 @@ namespace UnityEngine
 				r.done = true;
 		}
 
-		/// <summary>Runs a coroutine to its next yield; it stops with its object.</summary>
+		/// <summary>Runs a coroutine to its next yield.</summary>
 		static void Step(Routine r)
 		{
-			if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy || !r.steps.MoveNext())
+			if (!r.steps.MoveNext())
 			{
 				r.done = true;
 				return;
