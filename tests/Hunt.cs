@@ -281,11 +281,19 @@ public class Hunt : Scene
 		Assert.Equal(660, timer.myTimer, 0);
 		var copy = GameObject.FindGameObjectWithTag("Dinosaur");
 		Assert.Equal(name, copy.name);
-		Assert.Equal(20 + raise, copy.transform.position.x);
 		Assert.Equal(raise, copy.transform.position.y);
 		Assert.Equal(1, copy.GetComponentInChildren<Slider>().value);
 		Host.Frame();
 		Assert.Single(GameObject.FindGameObjectsWithTag("Dinosaur"));
+		// The shared last location may start at either one; each copy then takes the other.
+		for (int kill = 0; kill < 2; kill++)
+		{
+			float before = copy.transform.position.x;
+			copy.tag = "Death";
+			Host.Frame();
+			copy = GameObject.FindGameObjectWithTag("Dinosaur");
+			Assert.Equal(20 + 2 * raise - before, copy.transform.position.x);
+		}
 	}
 
 	static AppChair Appchair(float firstAdDelay)

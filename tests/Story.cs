@@ -287,6 +287,14 @@ public class Story : Scene
 		Assert.False(mover.enabled);
 		Run(0.2f);
 		Assert.True(Playing(stag, "walk") && mover.enabled);
+		Run(0.7f);
+		Body("waypoint", 0);
+		Host.Frame();
+		Assert.True(Playing(stag, "idleEat") && !mover.enabled);
+		Run(1.9f);
+		Assert.False(mover.enabled);
+		Run(0.2f);
+		Assert.True(Playing(stag, "walk") && mover.enabled);
 		Body("Arrow", 0, "Arrow");
 		Host.Frame();
 		Assert.True(Playing(stag, "death") && !mover.enabled);

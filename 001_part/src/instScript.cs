@@ -9,7 +9,7 @@ public class instScript : MonoBehaviour {
 	int mRandom;
 	bool boo;
 
-	int temp;
+	static int temp;
 	Timer tTime;
 	GameObject death;
 
@@ -46,8 +46,8 @@ public class instScript : MonoBehaviour {
 			transform.gameObject.tag = "Untagged";
 			mRandom = Random.Range (0, mDinoLocations.Length);
 			// Avoids the previous location by stepping to the next one and wrapping: with 4
-			// locations a repeat of 3 becomes 0. temp starts at 0, so the first respawn skips
-			// location 0.
+			// locations a repeat of 3 becomes 0. temp is shared by the dinosaur and its copies, so
+			// it holds the location the last respawn used.
 			if (temp == mRandom) 
 			{
 				if (mRandom == (mDinoLocations.Length - 1)) {

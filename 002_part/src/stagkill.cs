@@ -27,12 +27,12 @@ public class stagkill : MonoBehaviour
         {
             count += 1 * Time.deltaTime;
         }
-        // After a grazing pause the stag walks again; the flag stays set, so this repeats every
-        // timer cycle.
+        // After a grazing pause the stag walks again, and the pause timer waits for the next
+        // waypoint.
         if (count > timer)
         {
             count = 1;
-            @bool = true;
+            @bool = false;
             this.gameObject.transform.GetComponent<Animation>().Stop("idleEat");
             this.gameObject.GetComponent<WaypointMover>().enabled = true;
             this.gameObject.transform.GetComponent<Animation>().Play("walk");
