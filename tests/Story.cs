@@ -280,21 +280,18 @@ public class Story : Scene
 		var mover = stag.GetComponent<WaypointMover>();
 		stag.GetComponent<Animation>().Play("walk");
 		Host.Frame();
-		Body("waypoint", 0);
-		Host.Frame();
-		Assert.True(Playing(stag, "idleEat") && !mover.enabled);
-		Run(1.9f);
-		Assert.False(mover.enabled);
-		Run(0.2f);
-		Assert.True(Playing(stag, "walk") && mover.enabled);
-		Run(0.7f);
-		Body("waypoint", 0);
-		Host.Frame();
-		Assert.True(Playing(stag, "idleEat") && !mover.enabled);
-		Run(1.9f);
-		Assert.False(mover.enabled);
-		Run(0.2f);
-		Assert.True(Playing(stag, "walk") && mover.enabled);
+		// The second waypoint comes 0.7 s into the walk; that pause is full length too.
+		for (int stop = 0; stop < 2; stop++)
+		{
+			Run(0.7f * stop);
+			Body("waypoint", 0);
+			Host.Frame();
+			Assert.True(Playing(stag, "idleEat") && !mover.enabled);
+			Run(1.9f);
+			Assert.False(mover.enabled);
+			Run(0.2f);
+			Assert.True(Playing(stag, "walk") && mover.enabled);
+		}
 		Body("Arrow", 0, "Arrow");
 		Host.Frame();
 		Assert.True(Playing(stag, "death") && !mover.enabled);
