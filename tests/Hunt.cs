@@ -231,10 +231,7 @@ public class Hunt : Scene
 		Assert.Equal("Death", dino.tag);
 		Assert.Equal("1/5", counter.text);
 		Assert.True(Playing(dino, "die") && !mover.enabled);
-		Run(2.9f);
-		Assert.True(dino != null);
-		Run(0.2f);
-		Assert.True(dino == null);
+		GoneAfter(dino, 3);
 	}
 
 	[Fact]
@@ -252,10 +249,7 @@ public class Hunt : Scene
 		Assert.Equal("Death", dino.tag);
 		Assert.Equal("1/5", counter.text);
 		Assert.True(Playing(dino, "die") && !dino.GetComponent<WaypointMover>().enabled);
-		Run(4.9f);
-		Assert.True(dino != null);
-		Run(0.2f);
-		Assert.True(dino == null);
+		GoneAfter(dino, 5);
 	}
 
 	[Theory]

@@ -35,6 +35,15 @@ public abstract class Scene
 			Host.Frame(step);
 	}
 
+	/// <summary>The object is still there a moment before the given time and gone a moment after.</summary>
+	protected static void GoneAfter(GameObject g, float seconds)
+	{
+		Run(seconds - 0.1f);
+		Assert.True(g != null);
+		Run(0.2f);
+		Assert.True(g == null);
+	}
+
 	protected static void Press(KeyCode key)
 	{
 		Host.Press(key);

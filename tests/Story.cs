@@ -79,10 +79,7 @@ public class Story : Scene
 		sword.transform.position = new Vector3(0, 0, 0);
 		Host.Frame();
 		Assert.Equal(new[] { "die" }, african.GetComponent<Animator>().triggers);
-		Run(2.9f);
-		Assert.True(african != null);
-		Run(0.2f);
-		Assert.True(african == null);
+		GoneAfter(african, 3);
 	}
 
 	[Fact]
@@ -266,10 +263,7 @@ public class Story : Scene
 		Host.Frame();
 		Assert.False(monster.GetComponent<WaypointMover>().enabled);
 		Assert.Equal("kill", monster.GetComponent<Animator>().triggers[0]);
-		Run(1.9f);
-		Assert.True(monster != null);
-		Run(0.2f);
-		Assert.True(monster == null);
+		GoneAfter(monster, 2);
 	}
 
 	[Fact]
@@ -295,10 +289,7 @@ public class Story : Scene
 		Body("Arrow", 0, "Arrow");
 		Host.Frame();
 		Assert.True(Playing(stag, "death") && !mover.enabled);
-		Run(0.9f);
-		Assert.True(stag != null);
-		Run(0.2f);
-		Assert.True(stag == null);
+		GoneAfter(stag, 1);
 	}
 
 	[Fact]
