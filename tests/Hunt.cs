@@ -339,6 +339,10 @@ public class Hunt : Scene
 		Assert.True(gameOver.activeSelf);
 		Run(2.1f);
 		Assert.True(AdMediator.adsShown == 1 && Time.timeScale == 0);
+		// The game over starts one exit: unfrozen again, no further ad follows.
+		Time.timeScale = 1;
+		Run(2.1f);
+		Assert.Equal(1, AdMediator.adsShown);
 	}
 
 	[Fact]
@@ -370,19 +374,27 @@ public class Hunt : Scene
 		var waypoint = Go("waypoint");
 		var controlFreak = Go("ControlFreak");
 		var intro = Go("intro").AddComponent<Introtomain>();
-		intro.timer = 2;
+		intro.timer = 1.95f;
 		intro.cam = cam;
 		intro.maincam = main;
 		intro.instruct = instruct;
 		intro.waypoint = waypoint;
 		intro.ControlFreak = controlFreak;
+		var instructions = instruct.AddComponent<Instructions>();
+		(instructions.inst, instructions.time, instructions.level) = (instruct, Go("time"), Go("level"));
+		instructions.ControlFreak = controlFreak;
 		Run(1.9f);
 		Assert.True(cam != null && !main.activeSelf && !instruct.activeSelf && !controlFreak.activeSelf);
-		Run(0.2f);
+		Host.Frame(0.1f);
 		Assert.True(cam == null && main.activeSelf && instruct.activeSelf && controlFreak.activeSelf);
+		// The instructions then hide the controls until a click closes them, and stay closed.
+		Host.Frame(0.1f);
+		Assert.True(Time.timeScale == 0 && !controlFreak.activeSelf);
+		Host.Click();
+		Host.Frame();
 		Assert.True(waypoint != null);
 		Run(2);
-		Assert.True(waypoint == null);
+		Assert.True(waypoint == null && !instruct.activeSelf && controlFreak.activeSelf);
 	}
 
 	[Fact]

@@ -31,6 +31,8 @@ public class Introtomain : MonoBehaviour {
 			// The waypoint outlives the intro camera by 2 seconds.
 			Destroy(waypoint,2f);
 			Destroy(cam);
+			// The hand-over is done once.
+			enabled = false;
 		}
 	}
 }

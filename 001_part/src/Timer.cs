@@ -53,6 +53,8 @@ public class Timer : MonoBehaviour {
             active = false;
             gameOver.SetActive(true);
             StartCoroutine(ExitMe());
+            // One exit is enough; the countdown stops here.
+            enabled = false;
         }
     }
 
