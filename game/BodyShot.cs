@@ -24,7 +24,7 @@ public class BodyShot : MonoBehaviour
 		health = 1.0f;
 		rate = 0.25f;
 		Parent.GetComponent<Animation>().Play("idle");
-			((WaypointMover)Parent.GetComponent(typeof(WaypointMover))).enabled = false;
+			Parent.GetComponent<WaypointMover>().enabled = false;
 		TextLabel = GameObject.FindGameObjectWithTag("TextLabel");
 		roar = GameObject.FindGameObjectWithTag("Roar");
 		walk = GameObject.FindGameObjectWithTag("walk");
@@ -54,7 +54,7 @@ public class BodyShot : MonoBehaviour
 			Parent.GetComponent<Animation>().Play("idle");
 			Parent.GetComponent<AudioSource>().Play();
 			walk.GetComponent<AudioSource>().Stop();
-				((WaypointMover)Parent.GetComponent(typeof(WaypointMover))).enabled = false;
+				Parent.GetComponent<WaypointMover>().enabled = false;
 		}
 	}
 	
@@ -66,8 +66,8 @@ public class BodyShot : MonoBehaviour
 			roar.GetComponent<AudioSource>().Play();
 			
 			if (health <= 0) {
-				((Slider)healthbar.GetComponent(typeof(Slider))).value = 0;
-				((WaypointMover)Parent.GetComponent(typeof(WaypointMover))).enabled = false;
+				healthbar.value = 0;
+				Parent.GetComponent<WaypointMover>().enabled = false;
 				Parent.gameObject.tag = "Death";
 				TextLabel.SendMessage("CountInc");
 				// The check keeps the death clip from restarting when more arrows land during the
@@ -77,7 +77,7 @@ public class BodyShot : MonoBehaviour
 				}
 				Destroy(Parent, 3.0f);
 			} else {
-				((Slider)healthbar.GetComponent(typeof(Slider))).value = health;
+				healthbar.value = health;
 				if (attack) {
 					if (Parent.gameObject.tag == "Death" || Parent.gameObject.tag == "Untagged") {
 						return;
@@ -89,7 +89,7 @@ public class BodyShot : MonoBehaviour
 					Parent.GetComponent<Animation>().Play("walk");
 					Parent.GetComponent<AudioSource>().Stop();
 					walk.GetComponent<AudioSource>().Play();
-					((WaypointMover)Parent.GetComponent(typeof(WaypointMover))).enabled = true;
+					Parent.GetComponent<WaypointMover>().enabled = true;
 				} else {
 					if (Parent.gameObject.tag == "Death" || Parent.gameObject.tag == "Untagged") {
 						return;
@@ -98,7 +98,7 @@ public class BodyShot : MonoBehaviour
 					Parent.GetComponent<Animation>().Play("run");
 					Parent.GetComponent<AudioSource>().Stop();
 					walk.GetComponent<AudioSource>().Play();
-					((WaypointMover)Parent.GetComponent(typeof(WaypointMover))).enabled = true;
+					Parent.GetComponent<WaypointMover>().enabled = true;
 				}
 			}
 		}

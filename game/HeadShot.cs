@@ -28,11 +28,11 @@ public class HeadShot : MonoBehaviour
 			Destroy(col.gameObject);
 			Parent.GetComponent<AudioSource>().Stop();
 			roar.GetComponent<AudioSource>().Play();
-			((Slider)healthbar.GetComponent(typeof(Slider))).value = 0;
+			healthbar.value = 0;
 			// The Death tag makes any BodyShot sharing this Parent skip its charge, flee and
 			// calm-down steps.
 			Parent.gameObject.tag = "Death";
-			((WaypointMover)Parent.GetComponent(typeof(WaypointMover))).enabled = false;
+			Parent.GetComponent<WaypointMover>().enabled = false;
 			Parent.GetComponent<Animation>().Play("die");
 			TextLabel.SendMessage("CountInc");
 			Destroy(Parent, 5.0f);

@@ -11,7 +11,6 @@ public class RotateScript : MonoBehaviour
 	public virtual void  Update ()
 	{
 		// Needs a mouseSpinCS here or on a child, and turns it back on every frame.
-		var mouse = (mouseSpinCS)this.GetComponentInChildren(typeof(mouseSpinCS));
-		mouse.enabled = true;
+		GetComponentInChildren<mouseSpinCS>().enabled = true;
 	}
 }

@@ -72,10 +72,10 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+		internal Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
 		public T GetComponentInChildren<T>() where T : Component => (T)GetComponentInChildren(typeof(T));
-		public Component GetComponentInChildren(Type type) => GetComponent(type)
+		internal Component GetComponentInChildren(Type type) => GetComponent(type)
 			?? transform.children.Where(c => c.gameObject.activeSelf).Select(c => c.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => (object)c != null);
 
 		/// <summary>Calls the method on every behaviour of this object; with none, prints Unity's error.</summary>
@@ -100,8 +100,7 @@ namespace UnityEngine
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
+		public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
 	}
 
 	public class Behaviour : Component
