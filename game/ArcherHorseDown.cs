@@ -26,8 +26,7 @@ public class ArcherHorseDown : MonoBehaviour
 
     public void Update()
     {
-        bool x = true;
-        if (move == x)
+        if (move)
         {
             count += 1 * Time.deltaTime;
         }

@@ -30,8 +30,7 @@ public class EnemyAroundtribesmen : MonoBehaviour
 
     public void Update()
     {
-        bool x = true;
-        if (move == x)
+        if (move)
         {
             // The mover is re-enabled every frame while moving and turned off together with the
             // idle trigger once the time runs out.

@@ -17,8 +17,7 @@ public class deathofmonster : MonoBehaviour
     public void Update()
     {
         // Counts only after the kill has been triggered.
-        bool x = true;
-        if (@bool == x)
+        if (@bool)
         {
             count += 1 * Time.deltaTime;
         }

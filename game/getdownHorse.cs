@@ -20,8 +20,7 @@ public class getdownHorse : MonoBehaviour
 
     public void Update()
     {
-        bool x = true;
-        if (move == x)
+        if (move)
         {
             count += 1 * Time.deltaTime;
         }

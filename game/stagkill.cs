@@ -22,8 +22,7 @@ public class stagkill : MonoBehaviour
 
     public void Update()
     {
-        bool x = true;
-        if (@bool == x)
+        if (@bool)
         {
             count += 1 * Time.deltaTime;
         }
@@ -37,7 +36,7 @@ public class stagkill : MonoBehaviour
             this.gameObject.GetComponent<WaypointMover>().enabled = true;
             this.gameObject.transform.GetComponent<Animation>().Play("walk");
         }
-        if (bool1 == x)
+        if (bool1)
         {
             count1 += 1 * Time.deltaTime;
         }

@@ -17,8 +17,7 @@ public class swordattack : MonoBehaviour
 
     public void Update()
     {
-        bool x = true;
-        if (@bool == x)
+        if (@bool)
         {
             count += 1 * Time.deltaTime;
         }
