@@ -11,11 +11,11 @@ public class ArrowArcher : MonoBehaviour {
 	
 	int i;
 	Vector3 pos, pos1;
-	bool boo;
+	bool canSpawn;
 	
 	// Use this for initialization
 	void Start () {
-		boo = true;
+		canSpawn = true;
 	}
 	
 	// Update is called once per frame
@@ -30,10 +30,10 @@ public class ArrowArcher : MonoBehaviour {
 			pos = archer.transform.position;
 			archer.SetActive(false);
 			cam.SetActive(false);
-			// i stays 1 for many frames, so boo limits the cutscene to one spawn.
-			if(boo)
+			// i stays 1 for many frames, so canSpawn limits the cutscene to one spawn.
+			if(canSpawn)
 			{
-				boo = false;
+				canSpawn = false;
 				cut = Instantiate(cutscene, pos, Quaternion.identity) as GameObject;
 				GameObject camShoot = cut.transform.GetChild(0).gameObject;
 				camShoot.transform.rotation = cam.transform.rotation;	
@@ -47,16 +47,16 @@ public class ArrowArcher : MonoBehaviour {
 		if (i == 2)
 		{
 			i = 0;
-			boo = true;
+			canSpawn = true;
 						Vector3 pos = cut.transform.position;
 												    // Reparent before destroying cut, or the waypoints
 												    // are destroyed with it.
 												    WaypointHolder.transform.parent = archer.transform;
 			    WaypointHolder.transform.position = archer.transform.position;
 			Destroy(cut);
-			GameObject[] arrow = GameObject.FindGameObjectsWithTag("Arrow");
-			foreach(GameObject Arrow in arrow){
-				Destroy(Arrow);	
+			GameObject[] arrows = GameObject.FindGameObjectsWithTag("Arrow");
+			foreach(GameObject arrow in arrows){
+				Destroy(arrow);	
 			}
 			archer.transform.position = pos;
 			archer.SetActive(true);

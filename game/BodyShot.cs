@@ -12,7 +12,7 @@ public class BodyShot : MonoBehaviour
 	public float health;
 	public float rate;
 	 float count = 0;
-	 bool  @bool = false;
+	 bool  alarmed = false;
 	GameObject TextLabel;
 	GameObject roar;
 	GameObject walk;
@@ -33,7 +33,7 @@ public class BodyShot : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-		if (@bool == true) {
+		if (alarmed == true) {
 			// A dead or untagged Parent freezes the timer, so the calm-down below never replays
 			// idle on it.
 			if (Parent.gameObject.tag == "Death" || Parent.gameObject.tag == "Untagged") {
@@ -49,7 +49,7 @@ public class BodyShot : MonoBehaviour
 			if (Parent.gameObject.tag == "Death" || Parent.gameObject.tag == "Untagged") {
 				return;
 			}
-			@bool = false;
+			alarmed = false;
 			count = 0;
 			Parent.GetComponent<Animation>().Play("idle");
 			Parent.GetComponent<AudioSource>().Play();
@@ -83,7 +83,7 @@ public class BodyShot : MonoBehaviour
 						return;
 					}
 					// Starts the calm-down timer that Update counts.
-					@bool = true;
+					alarmed = true;
 					var archer = GameObject.Find("archer");
 					Parent.transform.LookAt(archer.transform);
 					Parent.GetComponent<Animation>().Play("walk");
@@ -94,7 +94,7 @@ public class BodyShot : MonoBehaviour
 					if (Parent.gameObject.tag == "Death" || Parent.gameObject.tag == "Untagged") {
 						return;
 					}
-					@bool = true;
+					alarmed = true;
 					Parent.GetComponent<Animation>().Play("run");
 					Parent.GetComponent<AudioSource>().Stop();
 					walk.GetComponent<AudioSource>().Play();

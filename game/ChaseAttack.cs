@@ -5,7 +5,7 @@ public class ChaseAttack : MonoBehaviour
     public GameObject Archer;
     private GameObject previousWaypoint;
     public float timer;
-    private bool @bool;
+    private bool attacking;
     private float count;
     public GameObject game;
     public GameObject cut1;
@@ -32,7 +32,7 @@ public class ChaseAttack : MonoBehaviour
     {
         // While the flag is set, the animal keeps facing the archer and the touch zone's GUI stays
         // shown.
-        if (@bool)
+        if (attacking)
         {
             count += 1 * Time.deltaTime;
             transform.LookAt(Archer.transform);
@@ -41,7 +41,7 @@ public class ChaseAttack : MonoBehaviour
             // run.
             if (count > timer)
             {
-                @bool = false;
+                attacking = false;
                 targetZone.disableGui = true;
                 count = 0;
                 this.gameObject.GetComponent<WaypointMover>().enabled = true;

@@ -13,10 +13,10 @@ public class SpearArcher : MonoBehaviour {
     GameObject cut;
     int i;
     Vector3 pos;
-    bool boo;
+    bool canSpawn;
 	// Use this for initialization
 	void Start () {
-        boo = true;
+        canSpawn = true;
 	}
 	
 	// Update is called once per frame
@@ -26,7 +26,7 @@ public class SpearArcher : MonoBehaviour {
         {
             i = i + 1;
         }
-        // This runs every frame while i is 1, so boo limits the spawn to once per entry.
+        // This runs every frame while i is 1, so canSpawn limits the spawn to once per entry.
         if (i == 1)
         {
 
@@ -35,13 +35,13 @@ public class SpearArcher : MonoBehaviour {
             cam.SetActive(false);
 
 
-            if (boo)
+            if (canSpawn)
             {
 
-                boo = false;
+                canSpawn = false;
                 cut = Instantiate(cutscene, pos, Quaternion.identity);
-                GameObject cuta = cut.transform.GetChild(0).gameObject;
-                cuta.transform.rotation = cam.transform.rotation;
+                GameObject camShoot = cut.transform.GetChild(0).gameObject;
+                camShoot.transform.rotation = cam.transform.rotation;
                 // The archer is already inactive, so the lookup cannot return it. It finds an
                 // active object tagged "Player", so the cut-scene must supply one.
                 archer1 = GameObject.FindGameObjectWithTag("Player");
@@ -53,9 +53,9 @@ public class SpearArcher : MonoBehaviour {
         {
 
             i = 0;
-            boo = true;
+            canSpawn = true;
             // Read before Destroy so the archer comes back where the cut-scene ended.
-            Vector3 transformValue = cut.transform.position;
+            Vector3 cutPosition = cut.transform.position;
             WaypointHolder.transform.parent = archer.transform;
             WaypointHolder.transform.position = archer.transform.position;
             Destroy(cut);
@@ -64,7 +64,7 @@ public class SpearArcher : MonoBehaviour {
             GameObject[] clones = GameObject.FindGameObjectsWithTag("Arrow");
             foreach (GameObject arrow in clones)
                 Destroy(arrow);
-            archer.transform.position = transformValue;
+            archer.transform.position = cutPosition;
             archer.SetActive(true);
             cam.SetActive(true);
         }

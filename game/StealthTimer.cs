@@ -32,7 +32,7 @@ public class StealthTimer : MonoBehaviour {
             myTimer -= Time.deltaTime;
 
             // The label only reads right for one digit: 9.98 seconds shows "00:09".
-            TimerLable.text = "00:0" + Mathf.FloorToInt((myTimer))+"";
+            TimerLable.text = "00:0" + Mathf.FloorToInt(myTimer)+"";
         }
 
         // myTimer goes back to 10 so the next stealth starts full.

@@ -4,20 +4,20 @@ public class deathofmonster : MonoBehaviour
 {
     private Animator anim;
     private float count;
-    private bool @bool;
+    private bool killed;
     public float timer;
 
     public void Start()
     {
         anim = GetComponent<Animator>();
         count = 0;
-        @bool = false;
+        killed = false;
     }
 
     public void Update()
     {
         // Counts only after the kill has been triggered.
-        if (@bool)
+        if (killed)
         {
             count += 1 * Time.deltaTime;
         }
@@ -32,7 +32,7 @@ public class deathofmonster : MonoBehaviour
         {
             GetComponent<WaypointMover>().enabled = false;
             anim.SetTrigger("kill");
-            @bool = true;
+            killed = true;
         }
     }
 }

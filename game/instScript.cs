@@ -7,9 +7,9 @@ public class instScript : MonoBehaviour {
 
 	public  GameObject[] mDinoLocations;
 	int mRandom;
-	bool boo;
+	bool respawn;
 
-	static int temp;
+	static int lastLocation;
 	Timer tTime;
 	GameObject death;
 
@@ -32,23 +32,23 @@ public class instScript : MonoBehaviour {
 		if (transform.gameObject.tag == "Death") {
 			gameObject.GetComponent<AudioSource> ().Stop ();
 			death.GetComponent<AudioSource> ().Play ();
-			boo = true;
+			respawn = true;
 			
 				tTime.myTimer = tTime.myTimer + 60f;
 
 		}
 		
 		
-		if (boo) {
+		if (respawn) {
 			
-			boo = false;
+			respawn = false;
 			// The tag is cleared first so the same kill is not counted again next frame.
 			transform.gameObject.tag = "Untagged";
 			mRandom = Random.Range (0, mDinoLocations.Length);
 			// Avoids the previous location by stepping to the next one and wrapping: with 4
-			// locations a repeat of 3 becomes 0. temp is shared by the dinosaur and its copies, so
-			// it holds the location the last respawn used.
-			if (temp == mRandom) 
+			// locations a repeat of 3 becomes 0. lastLocation is shared by the dinosaur and its
+			// copies, so it holds the location the last respawn used.
+			if (lastLocation == mRandom) 
 			{
 				if (mRandom == (mDinoLocations.Length - 1)) {
 					mRandom = 0;
@@ -72,7 +72,7 @@ public class instScript : MonoBehaviour {
 				clone.gameObject.tag = "Dinosaur";
 			}
 
-			temp = mRandom;
+			lastLocation = mRandom;
 		}
 
 	}

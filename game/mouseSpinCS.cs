@@ -19,15 +19,15 @@ public class mouseSpinCS : MonoBehaviour {
 		// Yaw is read back from the current rotation each frame, so turns applied elsewhere are
 		// kept.
 		rotationY = transform.rotation.eulerAngles.y;
-		Vector3 transformValue = transform.rotation.eulerAngles;
+		Vector3 angles = transform.rotation.eulerAngles;
 
         // Pitch is inverted at 50 and yaw runs at 80 degrees per second per unit of axis input.
         rotationX = rotationX + CFInput.GetAxis ("Mouse Y")*Time.deltaTime *-50;
 		// rotationX itself is clamped to ±20, so tilting back moves the view at once.
-		transformValue.x = rotationX = Mathf.Clamp (rotationX , -20f, 20f); 
+		angles.x = rotationX = Mathf.Clamp (rotationX , -20f, 20f); 
 		rotationY = rotationY + CFInput.GetAxis ("Mouse X")*Time.deltaTime *80;
-		transformValue.y = rotationY;
-		transform.rotation = Quaternion.Euler (transformValue);
+		angles.y = rotationY;
+		transform.rotation = Quaternion.Euler (angles);
 		
 	}
 }

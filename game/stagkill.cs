@@ -7,22 +7,22 @@ public class stagkill : MonoBehaviour
     public float timer;
     public float timer1;
     private float count;
-    private bool @bool;
+    private bool grazing;
     private float count1;
-    private bool bool1;
+    private bool dying;
 
     public void Start()
     {
-        @bool = false;
+        grazing = false;
         // Both counters start at 1, so each timer fires after its value minus 1 seconds.
         count = 1;
-        bool1 = false;
+        dying = false;
         count1 = 1;
     }
 
     public void Update()
     {
-        if (@bool)
+        if (grazing)
         {
             count += 1 * Time.deltaTime;
         }
@@ -31,12 +31,12 @@ public class stagkill : MonoBehaviour
         if (count > timer)
         {
             count = 1;
-            @bool = false;
+            grazing = false;
             this.gameObject.transform.GetComponent<Animation>().Stop("idleEat");
             this.gameObject.GetComponent<WaypointMover>().enabled = true;
             this.gameObject.transform.GetComponent<Animation>().Play("walk");
         }
-        if (bool1)
+        if (dying)
         {
             count1 += 1 * Time.deltaTime;
         }
@@ -56,8 +56,8 @@ public class stagkill : MonoBehaviour
             this.gameObject.transform.GetComponent<Animation>().Stop("walk");
             this.gameObject.transform.GetComponent<Animation>().Play("death");
             this.gameObject.GetComponent<WaypointMover>().enabled = false;
-            bool1 = true;
-            @bool = false;
+            dying = true;
+            grazing = false;
         }
         // Reaching a waypoint named waypoint makes the stag stop to graze and starts the pause
         // timer.
@@ -66,7 +66,7 @@ public class stagkill : MonoBehaviour
             this.gameObject.transform.GetComponent<Animation>().Stop("walk");
             this.gameObject.GetComponent<WaypointMover>().enabled = false;
             this.gameObject.transform.GetComponent<Animation>().Play("idleEat");
-            @bool = true;
+            grazing = true;
         }
     }
 }

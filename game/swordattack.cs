@@ -5,11 +5,11 @@ public class swordattack : MonoBehaviour
     public GameObject horse;
     private float count;
     private float timer;
-    private bool @bool;
+    private bool striking;
 
     public void Start()
     {
-        @bool = false;
+        striking = false;
         // count starts at 1 and timer is 2, so control returns about 1 second after a strike.
         count = 1;
         timer = 2;
@@ -17,13 +17,13 @@ public class swordattack : MonoBehaviour
 
     public void Update()
     {
-        if (@bool)
+        if (striking)
         {
             count += 1 * Time.deltaTime;
         }
         if (count > timer)
         {
-            @bool = false;
+            striking = false;
             count = 1;
             horse.GetComponent<ThirdPersonController>().enabled = true;
         }
@@ -34,7 +34,7 @@ public class swordattack : MonoBehaviour
         {
             horse.GetComponent<ThirdPersonController>().enabled = false;
             horse.transform.GetComponent<Animation>().Play("swordStrike1");
-            @bool = true;
+            striking = true;
         }
     }
 }
