@@ -34,7 +34,7 @@ public class ArrowArcher : MonoBehaviour {
 			if(canSpawn)
 			{
 				canSpawn = false;
-				cut = Instantiate(cutscene, pos, Quaternion.identity) as GameObject;
+				cut = Instantiate(cutscene, pos, Quaternion.identity);
 				GameObject camShoot = cut.transform.GetChild(0).gameObject;
 				camShoot.transform.rotation = cam.transform.rotation;	
 				// The archer is inactive here, so only the cutscene's Player-tagged object can be

@@ -25,7 +25,7 @@ public class CustomShowCaseAnimation : MonoBehaviour {
 	}
 	
 	public virtual void SpearInstatiate (){
-		mSpear = Instantiate(SpearObj) as GameObject;
+		mSpear = Instantiate(SpearObj);
 		mSpear.transform.parent = rightHand.transform;
 		mSpear.transform.position = refSpear.transform.position;
 		mSpear.transform.localRotation = refSpear.transform.localRotation;
